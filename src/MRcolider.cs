@@ -1,0 +1,34 @@
+using UnityEngine;
+
+#pragma warning disable 0108
+
+public class MRcolider : MonoBehaviour
+{
+    AIFollowPlayer AFP;
+
+    void Start()
+    {
+        GameObject go = transform.parent.gameObject;
+        AFP = go.GetComponent<AIFollowPlayer>();
+    }
+
+    /// <summary>
+    /// The parent must hold AIFollowPlayer. Any trigger collider, including the player, sets the
+    /// flag.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        AFP.MRCollider = true;
+    }
+
+    void OnTriggerStay(Collider other)
+    {
+
+        AFP.MRCollider = true;
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        AFP.MRCollider = false;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class gunchange : MonoBehaviour {
+	
+	
+	void Start () {
+	
+	}
+	
+	
+	void Update () {
+	
+	}
+}
