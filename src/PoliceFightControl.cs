@@ -43,7 +43,7 @@ void Update()
                  // 3 below makes it run only once, so the removed components are not looked up
                  // again.
                  GetComponent<Animation>().Play("death");
-                    WanderMale script = GetComponent<WanderMale>();
+                    Wander_Girl script = GetComponent<Wander_Girl>();
                     script.enabled = false;
                     Destroy(GetComponent<CharacterController>());
                     // Both paths require this object to be a direct child of "police_walk" and to
