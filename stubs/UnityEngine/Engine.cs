@@ -42,12 +42,16 @@ namespace UnityEngine
             Input.keys.Clear(); Input.touches = new Touch[0];
         }
 
-        /// <summary>Builds a prefab: objects made inside build are kept out of the scene.</summary>
-        public static GameObject Prefab(string name, Func<GameObject> build)
+        /// <summary>
+        /// Builds a prefab: objects made inside build are kept out of the scene. With register, it is
+        /// what Resources.Load returns under its name.
+        /// </summary>
+        public static GameObject Prefab(bool register, Func<GameObject> build)
         {
+            Building was = building;
             building = Building.Prefab;
-            try { GameObject g = build(); Prefabs[name] = g; return g; }
-            finally { building = Building.None; }
+            try { GameObject g = build(); if (register) Prefabs[g.name] = g; return g; }
+            finally { building = was; }
         }
 
         /// <summary>A new object with a RectTransform, as a UI element has.</summary>

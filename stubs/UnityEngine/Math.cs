@@ -143,7 +143,7 @@ namespace UnityEngine
                 return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
             }
         }
-        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a > 359.9995f ? 0 : a; }
+        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a > 359.9995f || a == 0 ? 0 : a; }
         public override string ToString() => eulerAngles.ToString();
     }
 
