@@ -13,12 +13,12 @@ public class SmoothCsharp : MonoBehaviour
 
 	/// <summary>
 	/// Called on entering and on leaving a vehicle: switches between following the vehicle that
-	/// "Prison_City_Car" names and following none.
+	/// "Prison_City_Car" names and following none when it names none.
 	/// </summary>
 	public void ChangeCameraToCar()
 	{
 		GameObject G = SteeringWheel.Vehicle(PlayerPrefs.GetInt("Prison_City_Car"));
-		target = target == null && G ? G.transform : null;
+		target = G ? G.transform : null;
 	}
 
 	void LateUpdate()

@@ -29,12 +29,13 @@ public class SteeringWheel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hero calls this both on entering and on leaving a vehicle, so it switches between steering
-	/// the vehicle now driven and steering none, with the wheel back at the centre.
+	/// Hero calls this both on entering and on leaving a vehicle, after it has stored the vehicle
+	/// now driven (0 on leaving), so it switches between steering that vehicle and steering none,
+	/// with the wheel back at the centre.
 	/// </summary>
 	public void ChangeStearToCar()
 	{
-		car = car == 0 ? PlayerPrefs.GetInt("Prison_City_Car") : 0;
+		car = PlayerPrefs.GetInt("Prison_City_Car");
 		WheelAngle = 0;
 		transform.localRotation = Quaternion.identity;
 	}
