@@ -79,7 +79,7 @@ public static class Scenes
         bg.LowAcc = Source("LowAcc", sound);
         bg.HighDicc = Source("HighDicc", sound);
         bg.LowDicc = Source("LowDicc", sound);
-        bg.siren = Source("siren", sound);
+        bg.siren = Source("sirensource", sound);
         bg.skidsource = Source("skidsource", sound);
         bg.bg1 = Clip("bg1");
         bg.bg2 = Clip("bg2");
