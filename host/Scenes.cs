@@ -79,7 +79,7 @@ public static class Scenes
         bg.LowAcc = Source("LowAcc", sound);
         bg.HighDicc = Source("HighDicc", sound);
         bg.LowDicc = Source("LowDicc", sound);
-        bg.siren = Source("siren", sound);
+        bg.siren = Source("soundsiren", sound);
         bg.skidsource = Source("skidsource", sound);
         bg.bg1 = Clip("bg1");
         bg.bg2 = Clip("bg2");
@@ -572,7 +572,7 @@ public static class Scenes
         foreach (string name in new[] { "car1", "car2", "car3" })
             Prefab(() =>
             {
-                GameObject g = Vehicle(name, "Untagged", 0, 0, 0);
+                GameObject g = Vehicle(name, "ENEMY", 0, 0, 0);
                 AIFollowPlayer ai = g.With<AIFollowPlayer>();
                 ai.AIrb = g.GetComponent<Rigidbody>();
                 ai.FLWheelCollider = Wheel(g, "FrontLeftWheel");

@@ -30,6 +30,7 @@ public class AIFollowPlayer : MonoBehaviour
         MRCollider = false;
         RCollider = false;
         IsRunMe = true;
+        if (PLAYER == null) PLAYER = GameObject.FindWithTag("Player").transform;
 
         // Needs an object tagged MainCamera with a playsound component; otherwise Start throws
         // before the siren plays.
