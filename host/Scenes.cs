@@ -572,7 +572,7 @@ public static class Scenes
         foreach (string name in new[] { "car1", "car2", "car3" })
             Prefab(() =>
             {
-                GameObject g = Vehicle(name, "Untagged", 0, 0, 0);
+                GameObject g = Vehicle(name, "ENEMY", 0, 0, 0);
                 AIFollowPlayer ai = g.With<AIFollowPlayer>();
                 ai.AIrb = g.GetComponent<Rigidbody>();
                 ai.FLWheelCollider = Wheel(g, "FrontLeftWheel");
