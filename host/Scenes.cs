@@ -512,42 +512,25 @@ public static class Scenes
 
     static void Prefab(System.Func<GameObject> build) => Engine.Prefab(true, build);
 
+    /// <summary>One who chases and punches: attackonplayer, followplayer and policefollow share these fields.</summary>
+    static void Brawler<T>(string name, string tag) where T : MonoBehaviour, new() => Prefab(() =>
+    {
+        GameObject g = Fighter(name, tag);
+        dynamic f = g.With<T>();
+        f.punches = Punches;
+        f.bang = Clip("bang");
+        f.bang2 = Clip("bang2");
+        f.bang3 = Clip("bang3");
+        f.scr = Bar(g);
+        return g;
+    });
+
     static void RegisterPrefabs()
     {
-        foreach (string name in new[] { "prisoner", "prisoner3" })
-            Prefab(() =>
-            {
-                GameObject g = Fighter(name, "prisoner");
-                attackonplayer a = g.With<attackonplayer>();
-                a.punches = Punches;
-                a.bang = Clip("bang");
-                a.bang2 = Clip("bang2");
-                a.bang3 = Clip("bang3");
-                a.scr = Bar(g);
-                return g;
-            });
-        Prefab(() =>
-        {
-            GameObject g = Fighter("prisoner2", "prisoner");
-            followplayer f = g.With<followplayer>();
-            f.punches = Punches;
-            f.bang = Clip("bang");
-            f.bang2 = Clip("bang2");
-            f.bang3 = Clip("bang3");
-            f.scr = Bar(g);
-            return g;
-        });
-        Prefab(() =>
-        {
-            GameObject g = Fighter("police", "police");
-            policefollow f = g.With<policefollow>();
-            f.punches = Punches;
-            f.bang = Clip("bang");
-            f.bang2 = Clip("bang2");
-            f.bang3 = Clip("bang3");
-            f.scr = Bar(g);
-            return g;
-        });
+        Brawler<attackonplayer>("prisoner", "prisoner");
+        Brawler<attackonplayer>("prisoner3", "prisoner");
+        Brawler<followplayer>("prisoner2", "prisoner");
+        Brawler<policefollow>("police", "police");
         foreach (string name in new[] { "policeshoot", "policeshoot3", "policeshoot2" })
             Prefab(() =>
             {
