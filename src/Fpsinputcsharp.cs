@@ -18,8 +18,6 @@ public class Fpsinputcsharp : MonoBehaviour
 		// motor's jump.
 		Vector3 directionVector = new Vector3(CnInputManager.GetAxis("Horizontal"),0,CnInputManager.GetAxis("Vertical"));
 		
-		// With no input the motor keeps its last move direction, since it is not reset to zero
-		// here.
 		if (directionVector != Vector3.zero)
 			{	
 			// Normalises, clamps length to 1 and squares it for finer control near the centre: a
@@ -29,8 +27,8 @@ public class Fpsinputcsharp : MonoBehaviour
 			directionLength =Mathf.Min(1,directionLength);
 			directionLength *= directionLength;
 			directionVector *= directionLength;
+			}
 			motor.inputMoveDirection = transform.rotation * directionVector;
 			motor.inputJump = CnInputManager.GetButton("Jump");
-			}
 		}
 }

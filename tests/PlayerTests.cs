@@ -27,6 +27,8 @@ public class PlayerTests
         game.Run("stick 0 1", "wait 1");
         // Facing +x: the motor's 3 and the joystick controller's 2 a second.
         Assert.Equal(at.x + 5, player.position.x, 3);
+        game.Run("stick 0 0", "wait 1");
+        Assert.Equal(at.x + 5, player.position.x, 3);
         game.Run("drag 30 0");
         Assert.Equal(turn + 30, player.eulerAngles.y, 3);
     }
