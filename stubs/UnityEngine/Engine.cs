@@ -178,7 +178,7 @@ namespace UnityEngine
 
         internal static void Awaken(Component c) { if (c is MonoBehaviour) Send(c, "Awake"); }
 
-        internal static void StopCoroutinesUnder(GameObject g)
+        internal static void StopInactiveCoroutines()
         {
             foreach (Coroutine c in coroutines)
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) c.stopped = true;

@@ -53,7 +53,7 @@ namespace UnityEngine
             if (self == value) return;
             self = value;
             if (value) Engine.Wake(this);
-            else Engine.StopCoroutinesUnder(this);
+            else Engine.StopInactiveCoroutines();
         }
 
         internal Component AddRaw(Component c)
