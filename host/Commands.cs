@@ -59,12 +59,13 @@ public class Commands
     public void Click(string obj, string method)
     {
         GameObject g = Engine.Find(obj, true);
-        Component c = g?.GetComponents<Component>().FirstOrDefault(x =>
-            x.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null) != null);
-        if (c == null) { Engine.Output("nothing to click: " + obj + " " + method); return; }
+        var target = g?.GetComponents<Component>()
+            .Select(c => (c, m: c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null)))
+            .FirstOrDefault(x => x.m != null);
+        if (target?.m == null) { Engine.Output("nothing to click: " + obj + " " + method); return; }
         Engine.Frame(FrameTime, () =>
         {
-            try { c.GetType().GetMethod(method, Type.EmptyTypes).Invoke(c, null); }
+            try { target.Value.m.Invoke(target.Value.c, null); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         });
     }
