@@ -809,8 +809,6 @@ System.Collections.IEnumerator redtxtalert()
     public void misionclick()
     {
         showvideo();
-        // Only indices 0 to 9 set a briefing image here. For 10 to 14, the dummy briefing keeps
-        // whatever texture it already had.
         switch (i)
         {
             case 0:
@@ -843,6 +841,13 @@ System.Collections.IEnumerator redtxtalert()
                 break;
             case 9:
                 missiondummybg.texture = bgimg[9];
+                break;
+            case 10:
+            case 11:
+            case 12:
+            case 13:
+            case 14:
+                missiondummybg.texture = bgimg[i];
                 break;
         }
         // The check avoids re-enabling a canvas that is already showing. missionclosed does the

@@ -79,8 +79,8 @@ public class MissionTests
     [Theory]
     [InlineData(0, "bgimg0")]
     [InlineData(9, "bgimg9")]
-    [InlineData(10, null)]
-    public void TheBriefingOpensAgainWithItsImageUpToMissionTen(int level, string image)
+    [InlineData(10, "bgimg10")]
+    public void TheBriefingOpensAgainWithTheMissionsImage(int level, string image)
     {
         Game game = Game.Mission(level);
         game.Run("click mainplayer letsgo", "click mainplayer misionclick");
