@@ -185,7 +185,7 @@ public static class Scenes
 
         GameObject guns = Obj("guns", player);
         GameObject[] realgun = new[] { "pistol", "ak47", "shotgun", "machinegun", "rpg" }.Select(n => Obj(n, guns, active: false)).ToArray();
-        Runbullet run = Obj("Runbullet", guns).With<Runbullet>();
+        Runbullet run = Obj("Runbullet", player).With<Runbullet>();
         run.projectile = Bullet("destroybull", "playerbullet").GetComponent<Rigidbody>();
         run.projectile.gameObject.With<destroybull>();
         run.projectile1 = RocketPrefab();
@@ -491,7 +491,7 @@ public static class Scenes
 
     static Rigidbody RocketPrefab() => Engine.Prefab(false, () =>
     {
-        GameObject g = Obj("Rocket");
+        GameObject g = Obj("Rocket", tag: "playerbullet");
         Rigidbody rb = g.With<Rigidbody>();
         g.With<SphereCollider>();
         g.With<Rocket>().explosion = Obj("explosion");

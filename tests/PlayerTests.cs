@@ -106,6 +106,8 @@ public class PlayerTests
         Assert.Equal("rolling", Clip(game));
         Assert.True(game.Obj("joystick").activeSelf);
         Assert.Null(game.Get<SmoothCsharp>("carcam").target);
+        game.Run("key f down", "wait 0.2");
+        Assert.Equal(1, Count("destroybull(Clone)"));
     }
 
     [Theory]
@@ -225,6 +227,11 @@ public class PlayerTests
         Assert.Equal(1, Count("Rocket(Clone)"));
         game.Run("wait 0.2");
         Assert.Equal(0, Count("Rocket(Clone)"));
+
+        game = Play(13);
+        for (int i = 0; i < 3; i++) game.Run("wait 1", "click Runbullet fireBullet", "hit Rocket(Clone) policeshoot3(Clone)");
+        game.Run("wait 4.1");
+        Assert.Equal(1, Board.totalkilled);
     }
 
     [Theory]
