@@ -87,9 +87,9 @@ public class chooselevel : MonoBehaviour {
 		for (int i = 0 ; i < 15 ; i++) 
 		{
 
-			// Levels are unlocked by their own star key, so some other scene must write
-			// Level_i_Star for i to be unlocked; a value of 0 or a missing key leaves it locked.
-			string starlevel = "Level_"+i+"_Star";
+			// Mission i+1 is unlocked by the star of the mission before it, Level_(i-1)_Star, which
+			// Board writes when that mission is finished; a value of 0 or a missing key leaves it locked.
+			string starlevel = "Level_"+(i-1)+"_Star";
 
 			int RKAnaSize;
 			

@@ -71,10 +71,10 @@ public class MenuTests
         Assert.Equal("bottom", game.Get<GoogleMobileAdsDemoScript>("ads").bannerPosition);
         Assert.True(Playing(game, "SOUND/SplashMusic"));
         Assert.True(game.Get<AudioListener>("SOUND").enabled);
-        Assert.False(game.Get<RawImage>("LockImg4").enabled);
-        Assert.True(game.Get<Button>("lvl_bt4").enabled);
-        Assert.True(game.Get<RawImage>("LockImg3").enabled);
-        Assert.False(game.Get<Button>("lvl_bt3").enabled);
+        Assert.False(game.Get<RawImage>("LockImg5").enabled);
+        Assert.True(game.Get<Button>("lvl_bt5").enabled);
+        Assert.True(game.Get<RawImage>("LockImg4").enabled);
+        Assert.False(game.Get<Button>("lvl_bt4").enabled);
     }
 
     [Fact]

@@ -158,6 +158,9 @@ public class MissionTests
         Assert.False(game.Get<Canvas>("LevelComplited").enabled);
         game.Run("stick 0 1", "wait 0.9");
         AssertCompleted(game, 0);
+        game.Run("click mainplayer Home", "wait 0.1");
+        Assert.False(game.Get<RawImage>("LockImg2").enabled);
+        Assert.True(game.Get<Button>("lvl_bt2").enabled);
     }
 
     [Fact]
