@@ -491,9 +491,7 @@ public static class Scenes
 
     static Rigidbody RocketPrefab() => Engine.Prefab(false, () =>
     {
-        GameObject g = Obj("Rocket", tag: "playerbullet");
-        Rigidbody rb = g.With<Rigidbody>();
-        g.With<SphereCollider>();
+        GameObject g = Bullet("Rocket", "playerbullet");
         g.With<Rocket>().explosion = Obj("explosion");
         Obj("trail", g).With<ParticleEmitter>();
         return g;

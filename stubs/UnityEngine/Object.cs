@@ -73,13 +73,8 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => (T)components.FirstOrDefault(c => c is T && !c.destroyed);
         public T[] GetComponents<T>() where T : Component => components.OfType<T>().Where(c => !c.destroyed).ToArray();
         public T GetComponentInChildren<T>() where T : Component => GetComponentsInChildren<T>().FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            var list = new List<T>();
-            foreach (GameObject g in transform.Walk().Select(t => t.gameObject))
-                list.AddRange(g.components.OfType<T>().Where(c => !c.destroyed));
-            return list.ToArray();
-        }
+        public T[] GetComponentsInChildren<T>() where T : Component =>
+            transform.Walk().SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
 
         public static GameObject Find(string path) => Engine.Find(path, false);
         public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
