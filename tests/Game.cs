@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CnControls;
 using UnityEngine;
 using Xunit;
@@ -37,6 +38,8 @@ public class Game
     }
 
     public GameObject Obj(string path) => Engine.Find(path, true);
+    /// <summary>The live objects of that name, active or not.</summary>
+    public static GameObject[] All(string name) => Engine.Live.Where(g => g.name == name).ToArray();
     public T Get<T>(string path) where T : Component => Obj(path).GetComponent<T>();
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 }

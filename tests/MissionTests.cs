@@ -41,8 +41,6 @@ public class MissionTests
         Assert.Equal(level == 14, game.Get<Canvas>("rateus2").enabled);
     }
 
-    static int Clones(string name) => Engine.Live.Count(g => g.name == name + "(Clone)");
-
     // Job 9: Board.Start sets each mission up behind its briefing.
     [Theory]
     [InlineData(0, 60f, -8.330673f, 0f, 0, 50)]
@@ -72,7 +70,7 @@ public class MissionTests
         Assert.Equal("mainplayer" + mesh, game.Get<SkinnedMeshRenderer>("smplayer").sharedMesh.name);
         Assert.Equal(far, game.Get<Camera>("maincam").farClipPlane);
         Assert.Equal(level >= 7 ? x + 2 : 74.41246f, friend.position.x, 0);
-        Assert.Equal(level == 7 ? 7 : 0, Clones("police"));
+        Assert.Equal(level == 7 ? 7 : 0, Game.All("police(Clone)").Length);
         Assert.Equal(level != 14, game.Obj("wall").activeSelf && game.Obj("Tank").activeSelf);
     }
 
@@ -114,7 +112,7 @@ public class MissionTests
         Assert.False(game.Get<Canvas>("misioncanvas").enabled);
         Assert.True(game.Get<Canvas>("maincanvas").enabled);
         Assert.True(game.Obj("joystick").activeSelf);
-        Assert.Equal(count, Clones(spawn));
+        Assert.Equal(count, Game.All(spawn + "(Clone)").Length);
         Assert.All(shown, name => Assert.True(game.Obj(name).activeSelf, name));
         Assert.Equal(level == 13 ? 5 : 0, Engine.Live.Count(g => g.name.StartsWith("car") && g.name.EndsWith("(Clone)")));
         Assert.Equal(level == 13 ? 5 : 1, PlayerPrefs.GetInt("swapgun"));

@@ -31,8 +31,6 @@ public class OthersTests
     static GameObject Spawn(string prefab, Vector3 at) =>
         (GameObject)Object.Instantiate(Resources.Load(prefab), at, Quaternion.identity);
 
-    static GameObject[] All(string name) => Engine.Live.Where(g => g.name == name).ToArray();
-
     static bool Faces(Transform t, Vector3 at) => Vector3.Distance(t.forward, (at - t.position).normalized) < 0.01f;
 
     static Vector3 Ahead(Game game, float z) => game.Obj("mainplayer").transform.position + new Vector3(0, 0, z);
@@ -44,7 +42,7 @@ public class OthersTests
     {
         var game = Game.Mission(2);
         game.Run("click mainplayer letsgo", "wait 4");
-        GameObject[] guards = All("police(Clone)");
+        GameObject[] guards = Game.All("police(Clone)");
         Assert.Contains(guards[2].GetComponent<Animation>().playing, new[] { "punch", "punch2", "kick", "kickround" });
         for (int i = 0; i < 3; i++)
         {
@@ -66,9 +64,9 @@ public class OthersTests
         var game = Game.Mission(13);
         game.Run("click mainplayer letsgo", "wait 0.1");
         Vector3 player = game.Obj("mainplayer").transform.position;
-        Assert.All(All("policeshoot3(Clone)"), g => Assert.True(Faces(g.transform, player)));
-        Assert.All(All("enemybull(Clone)"), b => Assert.InRange(b.GetComponent<Rigidbody>().force.magnitude, 2000, 2999));
-        Assert.Equal(14, All("enemybull(Clone)").Length);
+        Assert.All(Game.All("policeshoot3(Clone)"), g => Assert.True(Faces(g.transform, player)));
+        Assert.All(Game.All("enemybull(Clone)"), b => Assert.InRange(b.GetComponent<Rigidbody>().force.magnitude, 2000, 2999));
+        Assert.Equal(14, Game.All("enemybull(Clone)").Length);
         AIFollowPlayer[] cars = Engine.Live.Select(g => g.GetComponent<AIFollowPlayer>()).Where(c => c).ToArray();
         Assert.Equal(5, cars.Length);
         foreach (AIFollowPlayer car in cars)
@@ -82,7 +80,7 @@ public class OthersTests
         Assert.Equal(0, Board.totalkilled);
         game.Run("wait 0.2");
         Assert.Equal(1, Board.totalkilled);
-        Assert.Equal(13, All("policeshoot3(Clone)").Length);
+        Assert.Equal(13, Game.All("policeshoot3(Clone)").Length);
     }
 
     [Fact]
@@ -263,7 +261,7 @@ public class OthersTests
         Transform g = Spawn(guard, t.position + new Vector3(0, 0, distance)).transform;
         game.Run("wait 0.1");
         Assert.True(Faces(g, t.position));
-        Assert.Equal(shoots, All("enemybull(Clone)").Any());
+        Assert.Equal(shoots, Game.All("enemybull(Clone)").Any());
     }
 
     // sensors touched in turn, steer angle, whether it drives forward
@@ -338,7 +336,7 @@ public class OthersTests
         var game = Game.Mission(level);
         game.Run("click mainplayer letsgo", "enter " + door + " mainplayer", "exit " + door + " mainplayer", "exit " + door + " mainplayer");
         Assert.Equal(clip, game.Get<Animation>(door).playing);
-        Assert.Equal(clip == "doortank" ? 9 : 0, All("policeshoot2(Clone)").Length);
+        Assert.Equal(clip == "doortank" ? 9 : 0, Game.All("policeshoot2(Clone)").Length);
     }
 
     // level, trigger, what it shows while the player is inside

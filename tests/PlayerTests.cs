@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,8 +11,6 @@ public class PlayerTests
         game.Run("click mainplayer letsgo");
         return game;
     }
-
-    static int Count(string name) => Engine.Live.Count(g => g.name == name);
 
     static string Clip(Game game) => game.Get<Animation>("mainplayer").playing;
 
@@ -107,7 +104,7 @@ public class PlayerTests
         Assert.True(game.Obj("joystick").activeSelf);
         Assert.Null(game.Get<SmoothCsharp>("carcam").target);
         game.Run("key f down", "wait 0.2");
-        Assert.Equal(1, Count("destroybull(Clone)"));
+        Assert.Equal(1, Game.All("destroybull(Clone)").Length);
     }
 
     [Theory]
@@ -181,11 +178,11 @@ public class PlayerTests
         Assert.True(game.Get<RawImage>("Gun5").enabled);
         Assert.False(game.Get<RawImage>("Gun1").enabled);
         game.Run("click gunswap next", "key f down", "wait 1.5");
-        Assert.Equal(2, Count("destroybull(Clone)"));
-        GameObject shot = Engine.Live.First(g => g.name == "destroybull(Clone)");
+        Assert.Equal(2, Game.All("destroybull(Clone)").Length);
+        GameObject shot = Game.All("destroybull(Clone)")[0];
         Assert.Equal(game.Obj("mainplayer").transform.forward * 100, shot.GetComponent<Rigidbody>().velocity);
         game.Run("key f up", "wait 2.1");
-        Assert.Equal(0, Count("destroybull(Clone)"));
+        Assert.Equal(0, Game.All("destroybull(Clone)").Length);
     }
 
     [Theory]
@@ -196,13 +193,13 @@ public class PlayerTests
         var game = Play();
         for (int i = 0; i < nexts; i++) game.Run("click gunswap next");
         game.Run("click Runbullet pointerdown", "wait 1", "click Runbullet pointerup");
-        int shots = Count("destroybull(Clone)");
+        int shots = Game.All("destroybull(Clone)").Length;
         // Fifteen a second at most: at 30 frames a second a shot waits two or three frames.
         Assert.InRange(shots, 10, 16);
         game.Run("wait 0.5");
-        Assert.Equal(shots, Count("destroybull(Clone)"));
+        Assert.Equal(shots, Game.All("destroybull(Clone)").Length);
         game.Run("wait 2", "click mainplayer PausePlayClick", "click Runbullet pointerdown", "click mainplayer PlayClick", "wait 0.5");
-        Assert.Equal(0, Count("destroybull(Clone)"));
+        Assert.Equal(0, Game.All("destroybull(Clone)").Length);
     }
 
     [Fact]
@@ -211,9 +208,9 @@ public class PlayerTests
         var game = Play();
         game.Run("click gunswap next", "click gunswap next", "click Runbullet fireBullet", "wait 1.3");
         Assert.Equal("shotgun", Clip(game));
-        Assert.Equal(0, Count("destroybull(Clone)"));
+        Assert.Equal(0, Game.All("destroybull(Clone)").Length);
         game.Run("wait 0.2");
-        Assert.Equal(1, Count("destroybull(Clone)"));
+        Assert.Equal(1, Game.All("destroybull(Clone)").Length);
     }
 
     [Fact]
@@ -221,12 +218,12 @@ public class PlayerTests
     {
         var game = Play();
         game.Run("click gunswap previous", "click Runbullet fireBullet", "hit Rocket(Clone) wall");
-        Assert.Equal(0, Count("Rocket(Clone)"));
+        Assert.Equal(0, Game.All("Rocket(Clone)").Length);
         Assert.Equal(game.Obj("wall").transform.position, game.Obj("explosion(Clone)").transform.position);
         game.Run("wait 1", "click Runbullet fireBullet", "wait 2.9");
-        Assert.Equal(1, Count("Rocket(Clone)"));
+        Assert.Equal(1, Game.All("Rocket(Clone)").Length);
         game.Run("wait 0.2");
-        Assert.Equal(0, Count("Rocket(Clone)"));
+        Assert.Equal(0, Game.All("Rocket(Clone)").Length);
 
         game = Play(13);
         for (int i = 0; i < 3; i++) game.Run("wait 1", "click Runbullet fireBullet", "hit Rocket(Clone) policeshoot3(Clone)");
@@ -271,8 +268,8 @@ public class PlayerTests
     {
         var game = Play();
         game.Run("click " + gun + " " + fire, "wait 0.9", "click " + gun + " " + fire);
-        Assert.Equal(1, Count(shot));
+        Assert.Equal(1, Game.All(shot).Length);
         game.Run("wait 0.1", "click " + gun + " " + fire);
-        Assert.Equal(2, Count(shot));
+        Assert.Equal(2, Game.All(shot).Length);
     }
 }
