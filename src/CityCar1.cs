@@ -90,7 +90,7 @@ public class CityCar1 : MonoBehaviour {
 
             // TopSpeed is in km/h, so at 52 km/h the car coasts against 500 brake torque instead
             // of driving.
-            if(SPEED
+            else if(SPEED
             
             
             
@@ -123,7 +123,7 @@ public class CityCar1 : MonoBehaviour {
                 RearRightWheel.brakeTorque = BrakeTroque;
             }
 
-            if (SPEED
+            else if (SPEED
             
             
             

@@ -87,7 +87,7 @@ public class CityCar2 : MonoBehaviour {
                 RearRightWheel.brakeTorque = BrakeTroque;
             }
 
-            if(SPEED
+            else if(SPEED
             
                 
                 
@@ -123,7 +123,7 @@ public class CityCar2 : MonoBehaviour {
                 RearRightWheel.brakeTorque = BrakeTroque;
             }
 
-            if (SPEED
+            else if (SPEED
                 
                 
                 

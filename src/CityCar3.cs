@@ -84,7 +84,7 @@ public class CityCar3 : MonoBehaviour {
             }
 
             // Above 50 km/h the motor stops and 500 brake torque holds the car near the cap.
-            if(SPEED
+            else if(SPEED
             
             
             
@@ -117,7 +117,7 @@ public class CityCar3 : MonoBehaviour {
                 RearRightWheel.brakeTorque = BrakeTroque;
             }
 
-            if (SPEED
+            else if (SPEED
             
 	
 	

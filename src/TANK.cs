@@ -71,7 +71,7 @@ public class TANK : MonoBehaviour
 			}
 			// SPEED is a magnitude, so this limit applies in either direction. Above the limit,
 			// drive torque is cut and a brake is applied; velocity is never clamped.
-			if (SPEED <= (float)TopSpeed)
+			else if (SPEED <= (float)TopSpeed)
 			{
 				RearLeftWheel.motorTorque = MaxTorque * 1f;
 				RearRightWheel.motorTorque = MaxTorque * 1f;
@@ -93,7 +93,7 @@ public class TANK : MonoBehaviour
 				RearLeftWheel.brakeTorque = BrakeTroque;
 				RearRightWheel.brakeTorque = BrakeTroque;
 			}
-			if (SPEED <= (float)TopSpeed)
+			else if (SPEED <= (float)TopSpeed)
 			{
 				RearLeftWheel.motorTorque = RevMaxTorque * -1f;
 				RearRightWheel.motorTorque = RevMaxTorque * -1f;

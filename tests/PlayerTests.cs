@@ -125,6 +125,23 @@ public class PlayerTests
         Assert.Equal(brake, rear.brakeTorque);
     }
 
+    [Theory]
+    [InlineData("CityCar1", "forwarddown", -5)]
+    [InlineData("CityCar1", "reversedown", 5)]
+    [InlineData("CityCar2", "forwarddown", -5)]
+    [InlineData("CityCar2", "reversedown", 5)]
+    [InlineData("CityCar3", "forwarddown", -5)]
+    [InlineData("CityCar3", "reversedown", 5)]
+    [InlineData("Tank", "forwarddown", -5)]
+    [InlineData("Tank", "reversedown", 5)]
+    public void ChangingDirectionBrakesTheRearWheelsFirst(string vehicle, string press, float rpm)
+    {
+        var game = Play();
+        game.Get<WheelCollider>(vehicle + "/RearLeftWheel").rpm = rpm;
+        game.Run("enter mainplayer " + vehicle + "/trigger", "click mainplayer CarTakeClick", "click " + vehicle + " " + press, "wait 0.1");
+        Assert.Equal(1000, game.Get<WheelCollider>(vehicle + "/RearRightWheel").brakeTorque);
+    }
+
     [Fact]
     public void TheEngineSoundFollowsTheSpeed()
     {
