@@ -38,7 +38,7 @@ public class Commands
                 case "hit": Contact(a[1], a[2], "OnCollisionEnter", true); break;
                 case "stick": CnInputManager.SetAxes(Num(a[1]), Num(a[2])); break;
                 case "drag":
-                    Input.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(Num(a[1]), Num(a[2])) });
+                    Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(Screen.width / 2f, Screen.height / 2f), deltaPosition = new Vector2(Num(a[1]), Num(a[2])) });
                     Engine.Frame(FrameTime);
                     Input.SetTouches();
                     break;

@@ -21,6 +21,7 @@ public class Female_Death : MonoBehaviour
 				GetComponent<CharacterController>().enabled= false;
 				GetComponent<CapsuleCollider>().enabled= false;
 				GetComponent<Animation>().Play("death");
+				StopCoroutine("runaway");
 			}
 
 		}
@@ -31,6 +32,7 @@ public class Female_Death : MonoBehaviour
 				GetComponent<CharacterController>().enabled= false;
 				GetComponent<CapsuleCollider>().enabled= false;
 				GetComponent<Animation>().Play("death");
+				StopCoroutine("runaway");
 
 			}
 
@@ -42,6 +44,7 @@ public class Female_Death : MonoBehaviour
 				GetComponent<CharacterController>().enabled= false;
 				GetComponent<CapsuleCollider>().enabled= false;
 				GetComponent<Animation>().Play("death");
+				StopCoroutine("runaway");
 
 			}
 

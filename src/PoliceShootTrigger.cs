@@ -86,12 +86,12 @@ public class PoliceShootTrigger : MonoBehaviour
      }
     IEnumerator waitpunch()
     {
+    punch=true;
                 // The integer Random.Range excludes its max, so only indices 0 and 1 are picked.
                 string random = punchKicks[Random.Range(0, 2)];
                 z.GetComponent<Animation>().CrossFade(""+random);
     // There is a 1 s wind-up, then the punch colliders are live for 2 s.
     yield return new WaitForSeconds(1f);
-    punch=true;
       colpunch[0].enabled=true;
       colpunch[1].enabled=true;
       colpunch[2].enabled=true;

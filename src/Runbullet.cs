@@ -91,7 +91,7 @@ public class Runbullet : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("swapgun") == 1)
 		{
-			// Each single-shot coroutine sets FireTime to 1 for its cooldown. While it is 1,
+			// Each single-shot coroutine sets FireTime to 1 until its cooldown ends. While it is 1,
 			// holding F does not start another shot.
 			if (FireTime == 0)
 			{
@@ -120,7 +120,7 @@ public class Runbullet : MonoBehaviour
 		}
 		// The projectile spawns at machinepos rather than this transform. Only the last velocity
 		// set is kept: 100 units per second forward and 1 upward in local space.
-		Rigidbody instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, machinepos.transform.position, base.transform.rotation) as Rigidbody;
+		instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, machinepos.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedProjectile.velocity = direction;
 		instantiatedProjectile.GetComponent<Rigidbody>().AddForce(-base.transform.right * 1f);
 		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0f, 1f, 100f));
@@ -134,7 +134,7 @@ public class Runbullet : MonoBehaviour
 		{
 			PlayAudioClip(pistol, base.transform.position, 0.7f);
 		}
-		Rigidbody instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
+		instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedProjectile.velocity = direction;
 		instantiatedProjectile.GetComponent<Rigidbody>().AddForce(-base.transform.right * 2f);
 		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, 100f));
@@ -151,7 +151,7 @@ public class Runbullet : MonoBehaviour
 		{
 			PlayAudioClip(soundFire, base.transform.position, 0.7f);
 		}
-		Rigidbody instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
+		instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedProjectile.velocity = direction;
 		instantiatedProjectile.GetComponent<Rigidbody>().AddForce(-base.transform.right * 2f);
 		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, 100f));
@@ -163,6 +163,7 @@ public class Runbullet : MonoBehaviour
 	private IEnumerator goRealBulet4()
 	{
 		mainplayer.Play("shotgun");
+		FireTime = 1;
 		// This wait is the shotgun wind-up before the shot leaves. The 1.142 s wait that follows
 		// is the cooldown.
 		yield return new WaitForSeconds(1.4f);
@@ -170,11 +171,10 @@ public class Runbullet : MonoBehaviour
 		{
 			PlayAudioClip(rocketsound, base.transform.position, 0.7f);
 		}
-		Rigidbody instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
+		instantiatedProjectile = UnityEngine.Object.Instantiate(projectile, base.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedProjectile.velocity = direction;
 		instantiatedProjectile.GetComponent<Rigidbody>().AddForce(-base.transform.right * 2f);
 		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, 100f));
-		FireTime = 1;
 		yield return new WaitForSeconds(1.142f);
 		FireTime = 0;
 	}
@@ -188,7 +188,7 @@ public class Runbullet : MonoBehaviour
 			PlayAudioClip(rocketsound, base.transform.position, 0.7f);
 		}
 		// The rocket uses projectile1 and spawns at rpgpos. Every other weapon uses projectile.
-		Rigidbody instantiatedProjectile = UnityEngine.Object.Instantiate(projectile1, rpgpos.transform.position, base.transform.rotation) as Rigidbody;
+		instantiatedProjectile = UnityEngine.Object.Instantiate(projectile1, rpgpos.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedProjectile.velocity = direction;
 		instantiatedProjectile.GetComponent<Rigidbody>().AddForce(-base.transform.right * 2f);
 		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, 100f));

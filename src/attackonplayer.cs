@@ -91,6 +91,8 @@ public class attackonplayer : MonoBehaviour
 			{
 				GetComponent<Animation>().CrossFade("hitreaction");
 				GetComponent<CharacterController>().enabled = false;
+				GetComponent<CapsuleCollider>().enabled = false;
+				killed = 0;
 				StartCoroutine("waitdeath");
 				StartCoroutine("waitforcomplteanim");
 			}

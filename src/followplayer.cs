@@ -109,6 +109,7 @@ public class followplayer : MonoBehaviour {
 				// Disabling the controller stops Update's Move calls from running on a dead body.
 				GetComponent<CharacterController>().enabled = false;
 				
+				GetComponent<CapsuleCollider>().enabled = false;
 				
 				StartCoroutine("waitdeath");
 				

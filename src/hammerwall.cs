@@ -43,6 +43,8 @@ public class hammerwall : MonoBehaviour {
 				// time.
 				Time.timeScale = 0.1f;
 				
+				GetComponent<Collider>().enabled = false;
+				
 				StartCoroutine("waitdelay");
 				
 				

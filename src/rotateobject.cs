@@ -49,7 +49,8 @@ public class rotateobject : MonoBehaviour
 		{
 
 
-			if(Input.GetTouch(0).phase == TouchPhase.Moved && !myRect.Contains(e.mousePosition) && !myRect1.Contains(e1.mousePosition))
+			Vector2 guitouch = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+			if(Input.GetTouch(0).phase == TouchPhase.Moved && !myRect.Contains(guitouch) && !myRect1.Contains(guitouch))
 			{
 				Touch touchzero = Input.GetTouch(0);
 				Vector2 deltaMovetouch = Input.GetTouch(0).deltaPosition;

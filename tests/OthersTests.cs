@@ -91,7 +91,11 @@ public class OthersTests
         Hits(game, "prisoner(Clone)", "2xbullet");
         game.Run("wait 4.3");
         Hits(game, "wallhamer(Clone)", "5xpunch");
-        game.Run("wait 6", "enter key(Clone) mainplayer", "enter opendoor mainplayer");
+        game.Run("wait 6");
+        Hit(game, "wallhamer(Clone)", "punch");
+        game.Run("wait 6");
+        Assert.Single(Game.All("key(Clone)"));
+        game.Run("enter key(Clone) mainplayer", "enter opendoor mainplayer");
         Assert.Equal("door", game.Get<Animation>("opendoor").playing);
         Assert.Equal(2, Board.totalkilled);
         game.Run("wait 2.1");
@@ -128,6 +132,21 @@ public class OthersTests
         game.Run("wait 0.2");
         Assert.Null(game.Obj(name));
         Assert.Equal(counted ? 1 : 0, Board.totalkilled);
+    }
+
+    [Theory]
+    [InlineData("prisoner", "bullet")]
+    [InlineData("prisoner2", "5xkick 4xpunch")]
+    public void AFighterShotDeadStopsAndTakesNoFurtherBullet(string who, string before)
+    {
+        var game = Game.Mission(0);
+        string name = Spawn(who, Ahead(game, 5)).name;
+        Hits(game, name, before + " bullet");
+        game.Run("wait 1.1");
+        Hit(game, name, "bullet");
+        Assert.Equal("death", game.Get<Animation>(name).playing);
+        game.Run("wait 4");
+        Assert.Equal(1, Board.totalkilled);
     }
 
     // level, kills counted before, who, blows that leave it standing, the killing blow, whether time slows
@@ -240,8 +259,9 @@ public class OthersTests
         Assert.Equal(1.2f, woman.speed);
         game.Run("wait 20");
         Assert.Equal(0.3f, woman.speed);
-        game.Run("enter CityCar1/trigger mainplayer", "click mainplayer CarTakeClick");
-        game.Run("hit Female_Death CityCar1", "hit Male_Death CityCar1", "wait 3.3");
+        Hit(game, "Female_Death", "kick");
+        game.Run("wait 2.6", "enter CityCar1/trigger mainplayer", "click mainplayer CarTakeClick");
+        game.Run("hit Female_Death CityCar1", "hit Male_Death CityCar1", "wait 20");
         Assert.Equal("death", woman.GetComponent<Animation>().playing);
         Assert.Null(game.Obj("Male_Death"));
         Assert.Equal(1, Board.totalkilled);

@@ -223,7 +223,7 @@ public class PlayerTests
     public void TheShotgunFiresAfterItsWindUp()
     {
         var game = Play();
-        game.Run("click gunswap next", "click gunswap next", "click Runbullet fireBullet", "wait 1.3");
+        game.Run("click gunswap next", "click gunswap next", "key f down", "wait 1.3");
         Assert.Equal("shotgun", Clip(game));
         Assert.Equal(0, Game.All("destroybull(Clone)").Length);
         game.Run("wait 0.2");

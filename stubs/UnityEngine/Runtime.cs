@@ -22,6 +22,7 @@ namespace UnityEngine
     public struct Touch
     {
         public TouchPhase phase { get; set; }
+        public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
     }
 
@@ -44,10 +45,10 @@ namespace UnityEngine
         public static int height = 1080;
     }
 
+    /// <summary>The GUI event is set only while OnGUI runs, which the stand-in never calls; null elsewhere.</summary>
     public sealed class Event
     {
-        public static Event current { get; } = new Event();
-        public Vector2 mousePosition;
+        public static Event current => null;
     }
 
     public sealed class AsyncOperation
