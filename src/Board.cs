@@ -288,9 +288,8 @@ System.Collections.IEnumerator redtxtalert()
     void Update()
     {
         // fillAmount stays at or below 0 until dethanimcam sets it back to 1 about 3.8 s later.
-        // Until then this block runs on every frame, so the interstitial call, the destroys and
-        // StartCoroutine repeat on each of those frames.
-        if (handle.fillAmount <= 0)
+        // The block disables the capsule collider, so it runs on the first of those frames only.
+        if (handle.fillAmount <= 0 && GetComponent<CapsuleCollider>().enabled)
         {
             Maincanvas.enabled = false;
             joystickimg.SetActive(false);
@@ -390,12 +389,10 @@ System.Collections.IEnumerator redtxtalert()
         // comes within 2 units of any of the four cars.
         if (totalkilled >= 3)
         {
-            // This path has no completion flag. While it holds, showvideo is called again on every
-            // frame until the distance check succeeds and totalkilled is reset.
-            showvideo();
             policecar.SetActive(true);
             if (dist <= 2 || dist2 <= 2 || dist3 <= 2 || dist4 <= 2)
             {
+                showvideo();
                 AudioListener.volume = 0;
                 GetComponent<CapsuleCollider>().enabled = false;
                 GetComponent<CharacterController>().enabled = false;
@@ -465,7 +462,7 @@ System.Collections.IEnumerator redtxtalert()
         if (totalkilled == 100)
         {
             // totalkilled stays at 100 for the whole 2 s wait, so a new lvl4delay is started on
-            // every frame of it. Each one writes the same star and the same next index.
+            // every frame of it. The first to finish stops the rest, so the star is written once.
             StartCoroutine("lvl4delay");
         }
     }
@@ -877,8 +874,6 @@ System.Collections.IEnumerator redtxtalert()
         // appears.
         yield return new WaitForSeconds(3.8f);
         levelfailed.enabled = true;
-        // Setting the fill back to 1 is what ends the death branch in Update. Without it, that
-        // branch would keep firing.
         handle.fillAmount = 1;
         Maincanvas.enabled = false;
         joystickimg.SetActive(false);

@@ -35,11 +35,8 @@ public class chooselevel : MonoBehaviour {
 
 		if (echoObject) {
 			echoObject.GetComponent<BGSound>().StartSplashBG();
+			echoObject.GetComponent<AudioListener>().enabled = true;
 		}
-		
-		// This runs even when echoObject is null, so the null check above does not prevent an
-		// exception.
-		echoObject.GetComponent<AudioListener>().enabled = true;
 
 		SetLockEvevry()  ;
 	}

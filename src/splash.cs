@@ -86,7 +86,8 @@ public class splash : MonoBehaviour
 				
 		onmusicbt.enabled = true;
 		offmusicbt.enabled = false;
-		sound.GetComponent<BGSound>().StopSplashBG();
+		if(sound)
+			sound.GetComponent<BGSound>().StopSplashBG();
 		PlayerPrefs.SetInt("music", 1);
 	}
 
@@ -94,7 +95,8 @@ public class splash : MonoBehaviour
 	{
 		GameObject sound = GameObject.Find("SOUND");
 		PlayerPrefs.SetInt("music", 0);
-		sound.GetComponent<BGSound>().StartSplashBG();
+		if(sound)
+			sound.GetComponent<BGSound>().StartSplashBG();
 		offmusicbt.enabled = true;
 		onmusicbt.enabled = false;
 		

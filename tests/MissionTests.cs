@@ -156,6 +156,7 @@ public class MissionTests
         Assert.False(game.Get<Canvas>("LevelComplited").enabled);
         game.Run("stick 0 1", "wait 0.9");
         AssertCompleted(game, 0);
+        Assert.Single(game.Log, "ads showI");
         game.Run("click mainplayer Home", "wait 0.1");
         Assert.False(game.Get<RawImage>("LockImg2").enabled);
         Assert.True(game.Get<Button>("lvl_bt2").enabled);
@@ -206,6 +207,8 @@ public class MissionTests
         game.Run("wait 0.2");
         Assert.True(game.Get<Canvas>("levelfailed").enabled);
         Assert.Equal(1, game.Get<Image>("handle").fillAmount);
+        Assert.Single(game.Log, "ads showI");
+        Assert.Equal(1, game.Obj("maincam").transform.eulerAngles.z, 2);
         game.Run("click mainplayer reply", "wait 0.1");
         Assert.Equal("bgimg5", game.Get<RawImage>("missionbg").texture.name);
         Assert.Equal(0, PlayerPrefs.GetInt("Level_5_Star"));
