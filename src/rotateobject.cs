@@ -17,9 +17,6 @@ public class rotateobject : MonoBehaviour
     Rect myRect;
 	Rect myRect1;
 
-	Event e;
-	Event e1;
-
 	float speed = 30f;
 	float speed1 = 25f;
 
@@ -27,9 +24,6 @@ public class rotateobject : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-
-		e = Event.current;
-		e1 = Event.current;
 
 		// Two areas, in GUI coordinates with the origin at top left, meant to keep touches there
 		// from turning the view. On a 1920x1080 screen the first is 38.4 by 21.6 at the bottom

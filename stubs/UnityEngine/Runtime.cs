@@ -1,4 +1,4 @@
-// Engine stand-in: Time, Input, Screen, Event, Application, Resources, PlayerPrefs, Debug and Gizmos.
+// Engine stand-in: Time, Input, Screen, Application, Resources, PlayerPrefs, Debug and Gizmos.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,12 +43,6 @@ namespace UnityEngine
     {
         public static int width = 1920;
         public static int height = 1080;
-    }
-
-    /// <summary>The GUI event is set only while OnGUI runs, which the stand-in never calls; null elsewhere.</summary>
-    public sealed class Event
-    {
-        public static Event current => null;
     }
 
     public sealed class AsyncOperation
